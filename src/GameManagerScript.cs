@@ -1321,9 +1321,12 @@ public class GameManagerScript : MonoBehaviour
 					//animaton
 					for (int j = check; j < answer[i].Length + check; j++)
 					{
-						getWrdAns()[j].GetComponentInChildren<Text>().text = answer[i].Substring((j - check), 1);
+						getWrdAns()[j].GetComponentInChildren<TextMesh>().text = answer[i].Substring((j - check), 1);
 						getWrdAns()[j].gameObject.GetComponent<Animator>().SetBool("RunAns", true);
 					}
+					ansredNum++;
+					PlayerPrefs.SetInt("xWdAnsN" + fsl + "L" + lvl, ansredNum);
+					chkWn();
 					return;
 				}
 			}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using Xunit;
+using Fa = System.Collections.Fa;
+
+public class BonusWordTests
+{
+	[Fact]
+	public void aDictionaryWordGivesACardOnceAndANonWordNothing()
+	{
+		Play.startAt(4);
+		Play.run("level 0", "drag لوم");
+		Assert.Equal(Fa.faConvert("0/5"), Play.mesh("MkhTxt"));
+		Assert.Equal("", Play.message);
+		Play.run("drag مال");
+		Assert.Equal(Fa.faConvert("1/5"), Play.mesh("MkhTxt"));
+		Assert.Equal(Fa.faConvert("یک کلمه اضافه پیدا شد"), Play.message);
+		Play.run("drag مال");
+		Assert.Equal(Fa.faConvert("قبلا پیداش کردی !"), Play.message);
+		Assert.Equal(1, PlayerPrefs.GetInt("GloMkh"));
+	}
+
+	[Fact]
+	public void collectingFullCardsPays25CoinsAndRaisesTheLimit()
+	{
+		GameManagerScript gm = Play.startAt(4, 0, ("GloMkh", 4));
+		Play.run("level 0", "drag مال");
+		Assert.True(Play.shown("DialogCrt"));
+		Assert.Equal(7, gm.getGameState());
+		Play.run("cards", "wait 1");
+		Assert.Equal("115", Play.coins);
+		Assert.Equal(10, PlayerPrefs.GetInt("UlyMkLim"));
+		Assert.Equal(Fa.faConvert("0/10"), Play.mesh("MkhTxt"));
+		Assert.Equal(0, gm.getGameState());
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class MapTests
+{
+	[Fact]
+	public void anOpenLevelButtonOpensItsLevelAndALockedOneDoesNot()
+	{
+		GameManagerScript gm = Play.start();
+		Play.run("level 1");
+		Assert.True(gm.isInMapOrNot());
+		Play.run("level 0");
+		Assert.False(gm.isInMapOrNot());
+		Assert.Equal("شغل", Play.field<string[]>("answer")[0]);
+	}
+
+	[Fact]
+	public void winningAChaptersLastLevelSlidesToTheNextChapter()
+	{
+		GameManagerScript gm = Play.startAt(0, 4);
+		Play.run("level 4", "drag کاخ", "drag خاک", "continue");
+		Assert.Equal(System.Collections.Fa.faConvert("فصل2"), Play.text("LvlTxt"));
+		Assert.True(Play.shown("NewFslPanel"));
+		Assert.True(Play.shown("BtnHolderfake"));
+		Play.run("go", "wait 9");
+		Assert.False(Play.shown("BtnHolderfake"));
+		Assert.Equal(0, gm.getGameState());
+		Assert.True(Math.Abs(gm.FlgLv.position.y - Play.levelButton(0).position.y) < 0.1f, gm.FlgLv.position + " " + Play.levelButton(0).position);
+		Assert.Equal(1, PlayerPrefs.GetInt("qWhfs"));
+	}
+}
