@@ -15,6 +15,8 @@ public static class Host
 {
 	public const string commands = "level N, drag <letters>, hint, reveal, shuffle, cards, help, ok, shop, closeshop, buy 1-4, video 0|1, next, prev, back, esc, exit yes|no, settings, sound, continue, go, promo, newgame, wait S, quit";
 	public static GameManagerScript gm;
+	// Where the screen and the host's answers go; the game's own output goes to standard error.
+	public static TextWriter screenOut = Console.Out;
 	static string sceneAsked;
 
 	public static void start(string saveFolder)
@@ -86,7 +88,7 @@ public static class Host
 			Debug.Log(e);
 		}
 		if (refused != null)
-			Console.Error.WriteLine(refused);
+			screenOut.WriteLine(refused);
 		EngineLoop.RunFrames((int)(seconds * 60));
 		return sceneLoaded();
 	}
@@ -100,7 +102,7 @@ public static class Host
 			return true;
 		if (asked != "Scene1")
 		{
-			Console.Error.WriteLine("the game loads the scene " + asked + ", which is not part of this project");
+			screenOut.WriteLine("the game loads the scene " + asked + ", which is not part of this project");
 			return false;
 		}
 		gm = Scene.build();
@@ -202,12 +204,12 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		TextWriter screenOut = Console.Out;
+		Host.screenOut = Console.Out;
 		Console.SetOut(Console.Error);
 		Host.start(args.Length > 0 ? args[0] : "save");
-		screenOut.Write(Host.screen());
+		Host.screenOut.Write(Host.screen());
 		string line;
 		while ((line = Console.In.ReadLine()) != null && Host.command(line))
-			screenOut.Write(Host.screen());
+			Host.screenOut.Write(Host.screen());
 	}
 }
