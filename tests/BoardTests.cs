@@ -6,8 +6,6 @@ using Xunit;
 
 public class BoardTests
 {
-	static int levelCount(int fsl) => fsl < 2 ? 5 : fsl == 2 ? 10 : fsl == 3 ? 15 : 20;
-
 	[Fact]
 	public void draggingAWordShowsItInItsCells()
 	{
@@ -35,31 +33,24 @@ public class BoardTests
 	[Fact]
 	public void everyNormalLevelFitsTheBoxWithoutOverlaps()
 	{
-		for (int fsl = 0; fsl < 23; fsl++)
+		Play.everyLevel((level, gm) =>
 		{
-			GameManagerScript gm = Play.startAt(fsl);
-			for (int lvl = 0; lvl < levelCount(fsl); lvl++)
+			if (Play.field<bool>("crss"))
+				return;
+			List<GameObject> cells = gm.getWrdAns();
+			Assert.Equal(Play.field<string[]>("answer").Sum(w => w.Length), cells.Count);
+			foreach (GameObject c in cells)
 			{
-				gm.inBrd(lvl);
-				if (!Play.field<bool>("crss"))
+				Vector3 p = c.transform.localPosition;
+				float size = c.GetComponent<SpriteRenderer>().size.x;
+				Play.assertInBox(level, p, size);
+				foreach (GameObject d in cells.Where(d => d != c))
 				{
-					List<GameObject> cells = gm.getWrdAns();
-					Assert.Equal(Play.field<string[]>("answer").Sum(w => w.Length), cells.Count);
-					foreach (GameObject c in cells)
-					{
-						Vector3 p = c.transform.localPosition;
-						float half = c.GetComponent<SpriteRenderer>().size.x / 2;
-						Assert.True(Math.Abs(p.x) + half <= 2.75f + 1e-4 && p.y + half <= 0.5f + 1e-4 && p.y - half >= -3f - 1e-4, fsl + "/" + lvl + " " + c.name + " " + p);
-						foreach (GameObject d in cells.Where(d => d != c))
-						{
-							Vector3 q = d.transform.localPosition;
-							Assert.True(Math.Abs(p.x - q.x) >= 2 * half - 1e-4 || Math.Abs(p.y - q.y) >= 2 * half - 1e-4, fsl + "/" + lvl + " " + c.name + " " + d.name);
-						}
-					}
+					Vector3 q = d.transform.localPosition;
+					Assert.True(Math.Abs(p.x - q.x) >= size - 1e-4 || Math.Abs(p.y - q.y) >= size - 1e-4, level + " " + c.name + " " + d.name);
 				}
-				gm.inMp();
 			}
-		}
+		});
 	}
 
 	[Fact]

@@ -6,8 +6,6 @@ using Xunit;
 
 public class CrosswordTests
 {
-	static int levelCount(int fsl) => fsl < 2 ? 5 : fsl == 2 ? 10 : fsl == 3 ? 15 : 20;
-
 	[Fact]
 	public void findingALaterWordFillsTheCrossingIntoTheEarlierWord()
 	{
@@ -25,17 +23,11 @@ public class CrosswordTests
 	[Fact]
 	public void everyCrosswordLevelGetsAGridThatKeepsTheRules()
 	{
-		for (int fsl = 0; fsl < 23; fsl++)
+		Play.everyLevel((level, gm) =>
 		{
-			GameManagerScript gm = Play.startAt(fsl);
-			for (int lvl = 0; lvl < levelCount(fsl); lvl++)
-			{
-				gm.inBrd(lvl);
-				if (Play.field<bool>("crss"))
-					checkGrid(fsl + "/" + lvl, Play.field<string[]>("answer"), gm.getWrdAns());
-				gm.inMp();
-			}
-		}
+			if (Play.field<bool>("crss"))
+				checkGrid(level, Play.field<string[]>("answer"), gm.getWrdAns());
+		});
 	}
 
 	static void checkGrid(string level, string[] answer, List<GameObject> cells)
@@ -43,7 +35,8 @@ public class CrosswordTests
 		float size = cells[0].GetComponent<SpriteRenderer>().size.x;
 		Vector3 origin = cells[0].transform.localPosition;
 		// The grid sits in the normal board's box.
-		Assert.All(cells.Select(c => c.transform.localPosition), p => Assert.True(Math.Abs(p.x) + size / 2 <= 2.75f + 1e-4 && p.y + size / 2 <= 0.5f + 1e-4 && p.y - size / 2 >= -3f - 1e-4, level));
+		foreach (GameObject c in cells)
+			Play.assertInBox(level, c.transform.localPosition, size);
 		Assert.True(size > 0.2f, level);
 		var grid = new Dictionary<(int, int), List<WordScript>>();
 		var words = cells.Select(c => c.GetComponent<WordScript>()).GroupBy(w => w.getNumKlm()).OrderBy(g => g.Key).ToList();

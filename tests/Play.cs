@@ -51,5 +51,26 @@ static class Play
 			.Select(c => c.GetComponentInChildren<TextMesh>().text is var t && t != "" ? t : "?"));
 	}
 
+	// Opens every level of the 23 chapters from the map, one after the other.
+	public static void everyLevel(Action<string, GameManagerScript> check)
+	{
+		for (int fsl = 0; fsl < 23; fsl++)
+		{
+			GameManagerScript gm = startAt(fsl);
+			for (int lvl = 0; lvl < (fsl < 2 ? 5 : fsl == 2 ? 10 : fsl == 3 ? 15 : 20); lvl++)
+			{
+				gm.inBrd(lvl);
+				check(fsl + "/" + lvl, gm);
+				gm.inMp();
+			}
+		}
+	}
+
+	// The board's box for answer cells: 5.5 wide and 3.5 high, row 0 at y 0 of Ansbkgg.
+	public static void assertInBox(string level, Vector3 p, float size)
+	{
+		Assert.True(Math.Abs(p.x) + size / 2 <= 2.75f + 1e-4 && p.y + size / 2 <= 0.5f + 1e-4 && p.y - size / 2 >= -3f - 1e-4, level + " " + p);
+	}
+
 	public static string wheel => string.Concat(Host.gm.getWrdBtn().Select(t => t.GetComponentInChildren<TextMesh>().text));
 }
