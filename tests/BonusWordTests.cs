@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 using Fa = System.Collections.Fa;
@@ -7,6 +8,7 @@ public class BonusWordTests
 	[Fact]
 	public void aDictionaryWordGivesACardOnceAndANonWordNothing()
 	{
+		byte[] shipped = File.ReadAllBytes(Path.Combine(Application.streamingAssetsPath, "dicWord.db"));
 		Play.startAt(4);
 		Play.run("level 0", "drag لوم");
 		Assert.Equal(Fa.faConvert("0/5"), Play.mesh("MkhTxt"));
@@ -14,9 +16,11 @@ public class BonusWordTests
 		Play.run("drag مال");
 		Assert.Equal(Fa.faConvert("1/5"), Play.mesh("MkhTxt"));
 		Assert.Equal(Fa.faConvert("یک کلمه اضافه پیدا شد"), Play.message);
-		Play.run("drag مال");
+		// The flag is kept in the save's copy of the dictionary; the shipped file stays as it is.
+		Play.run("back", "level 0", "drag مال");
 		Assert.Equal(Fa.faConvert("قبلا پیداش کردی !"), Play.message);
 		Assert.Equal(1, PlayerPrefs.GetInt("GloMkh"));
+		Assert.Equal(shipped, File.ReadAllBytes(Path.Combine(Application.streamingAssetsPath, "dicWord.db")));
 	}
 
 	[Fact]
