@@ -39,10 +39,10 @@ public static class Host
 			return true;
 		string arg = word.Length > 1 ? word[1].Trim() : "";
 		float seconds = 1;
-		string refused = null;
+		string refused = covered(word[0]);
 		try
 		{
-			switch (word[0])
+			switch (refused == null ? word[0] : "")
 			{
 				case "quit": return false;
 				case "level": refused = tapLevel(arg); break;
@@ -50,7 +50,7 @@ public static class Host
 				case "hint": refused = onBoard(gm.hlpOne); break;
 				case "reveal": refused = onBoard(gm.hlpAll); break;
 				case "shuffle": refused = onBoard(gm.startRndMve); break;
-				case "cards": refused = shown(gm.DialogCrt, gm.getCrtMkh); break;
+				case "cards": refused = shown(gm.DialogCrt, () => { gm.getCrtMkh(); gm.DialogCrt.SetActive(false); }); break;
 				case "help": refused = shown(find("HlpCard"), gm.CloseHlpBtn); break;
 				case "ok": refused = shown(find("Dialog"), gm.hideDialog); break;
 				case "shop": gm.enterShop(); break;
@@ -67,7 +67,7 @@ public static class Host
 				case "back": gm.back(); break;
 				case "esc": EngineLoop.PressKey(KeyCode.Escape); break;
 				case "exit":
-					if (arg == "yes") refused = shown(gm.ExitDialog, gm.back);
+					if (arg == "yes") refused = shown(gm.ExitDialog, () => { gm.ExitDialog.SetActive(false); gm.back(); });
 					else if (arg == "no") refused = shown(gm.ExitDialog, () => { gm.ExitDialog.SetActive(false); gm.setState(0); });
 					else refused = "exit takes yes or no";
 					break;
@@ -80,6 +80,7 @@ public static class Host
 				case "wait":
 					if (!float.TryParse(arg, out seconds) || seconds < 0) { refused = "wait takes seconds"; seconds = 0; }
 					break;
+				case "": break;
 				default: refused = "unknown command: " + word[0] + " (commands: " + commands + ")"; break;
 			}
 		}
@@ -108,6 +109,15 @@ public static class Host
 		gm = Scene.build();
 		EngineLoop.RunFrames(60);
 		return true;
+	}
+
+	// The panels that cover the screen, topmost first, with the commands that tap them; keys, wait, newgame and quit are no taps.
+	static readonly (string panel, string taps)[] covers = { ("Dialog", "ok"), ("ExitDialog", "exit"), ("DialogCrt", "cards"), ("WinPanel", "continue promo"), ("NewFslPanel", "go"), ("Shop", "buy video closeshop") };
+
+	static string covered(string command)
+	{
+		var (panel, taps) = covers.FirstOrDefault(c => find(c.panel) != null);
+		return panel == null || (taps + " esc wait newgame quit").Split(' ').Contains(command) ? null : panel + " covers the screen: only " + taps + " go through";
 	}
 
 	static string shown(GameObject button, Action tap)

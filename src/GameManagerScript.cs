@@ -1037,7 +1037,7 @@ public class GameManagerScript : MonoBehaviour
 		{
 			// Progress and the 6-coin reward only come from the newest unlocked level. Replaying
 			// an earlier level gives neither.
-			if (lvl == lastlvl)
+			if (lvl == lastlvl && fsl == lastfsl)
 			{
 				xRvC += 6;
 				if (lvl < numLvs - 1)
@@ -1311,6 +1311,7 @@ public class GameManagerScript : MonoBehaviour
 					xRvC -= 50;
 					PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
 					PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
+					GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
 					PlaySound(allaudio[0]);
 					int check = 0;
 					for (int check2 = 0; check2 < i + 1; check2++)

@@ -61,6 +61,7 @@ public class BoardTests
 		Assert.Equal("شغل", Play.cells(0));
 		Assert.Equal("??", Play.cells(1));
 		Assert.Equal(40, PlayerPrefs.GetInt("lxRvClFk"));
+		Assert.Equal("40", Play.coins);
 		Assert.False(Play.shown("WinPanel"));
 		Play.run("reveal");
 		Assert.True(Play.shown("WinPanel"));

@@ -35,5 +35,9 @@ public class BonusWordTests
 		Assert.Equal(10, PlayerPrefs.GetInt("UlyMkLim"));
 		Assert.Equal(Fa.faConvert("0/10"), Play.mesh("MkhTxt"));
 		Assert.Equal(0, gm.getGameState());
+		Assert.False(Play.shown("DialogCrt"));
+		Play.run("cards");
+		Assert.Equal("115", Play.coins);
+		Assert.Equal(Fa.faConvert("0/10"), Play.mesh("MkhTxt"));
 	}
 }

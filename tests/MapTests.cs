@@ -29,4 +29,15 @@ public class MapTests
 		Assert.True(Math.Abs(gm.FlgLv.position.y - Play.levelButton(0).position.y) < 0.1f, gm.FlgLv.position + " " + Play.levelButton(0).position);
 		Assert.Equal(1, PlayerPrefs.GetInt("qWhfs"));
 	}
+
+	[Fact]
+	public void replayingAnOlderChaptersLastLevelLeavesTheNewestsProgress()
+	{
+		Play.startAt(2, 4);
+		Play.run("prev", "prev", "level 4", "drag کاخ", "drag خاک", "wait 3", "continue", "next", "next");
+		Assert.Equal("90", Play.coins);
+		Assert.Equal(4, PlayerPrefs.GetInt("yWhlv"));
+		Assert.Equal(2, PlayerPrefs.GetInt("qWhfs"));
+		Assert.Equal("Untagged", Play.levelButton(4).tag);
+	}
 }

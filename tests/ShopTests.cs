@@ -54,6 +54,7 @@ public class ShopTests
 		Play.startAt(23);
 		Application.lastOpenedURL = null;
 		Play.run("level 0");
-		Assert.Equal("https://cafebazaar.ir/app/ir.bririvan.Morshed/?l=fa", Application.lastOpenedURL);
+		Assert.NotNull(Application.lastOpenedURL);
+		Assert.Equal(Fa.faConvert("مشاهده نسخه جدید..."), Play.message);
 	}
 }

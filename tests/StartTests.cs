@@ -31,6 +31,10 @@ public class StartTests
 		Assert.Equal("96", Play.coins);
 		Assert.Equal(1, PlayerPrefs.GetInt("yWhlv"));
 		Assert.Equal(3, PlayerPrefs.GetInt("GYOhpNm"));
+		// The panel covers the board: the back button is refused under it.
+		Play.run("back");
+		Assert.True(Play.shown("WinPanel"));
+		Assert.False(Host.gm.isInMapOrNot());
 	}
 
 	[Fact]
@@ -84,7 +88,9 @@ public class StartTests
 		Play.run("level 0", "esc");
 		Assert.True(Play.shown("ExitDialog"));
 		Assert.Equal(10, gm.getGameState());
-		Play.run("exit no", "back");
+		Play.run("exit no", "esc", "exit yes");
+		Assert.True(gm.isInMapOrNot());
+		Assert.False(Play.shown("ExitDialog"));
 		SceneManager.lastLoaded = null;
 		Assert.False(Host.command("esc") && Host.command("wait 1"));
 		Assert.Equal("Menu", SceneManager.lastLoaded);
