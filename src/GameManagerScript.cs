@@ -141,9 +141,9 @@ public class GameManagerScript : MonoBehaviour
 	{
 		Application.targetFrameRate = 60;
 		audSource = GetComponent<AudioSource>();
-		PlaySoundVolume(allaudio[14], .4f);
 		//load
 		load0();
+		PlaySoundVolume(allaudio[14], .4f);
 		// The shown coin count is always xRvC - 10. This offset appears in every display and in
 		// the "lxRvClFk" key.
 		GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
@@ -858,7 +858,7 @@ public class GameManagerScript : MonoBehaviour
 						}
 						// Only the last shared position found in word i is kept. Every tile of
 						// another word that is linked to word i receives that one letter, and its
-						// owner's svAns is updated and saved.
+						// owner's svAns is updated and saved. An owner this completes counts as found.
 						if (crss == true)
 						{
 							int numKlm = 0, numhrf = 0;
@@ -874,6 +874,11 @@ public class GameManagerScript : MonoBehaviour
 									numhrf = getWrdAns()[w].gameObject.GetComponent<WordScript>().getNumWrd();
 									StringBuilder sb = new StringBuilder(svAns[numKlm]);
 									sb[numhrf] = answer[numKlm].Substring(numhrf, 1)[0];
+									if (svAns[numKlm] != answer[numKlm] && sb.ToString() == answer[numKlm])
+									{
+										ansredNum++;
+										PlayerPrefs.SetInt("xWdAnsN" + fsl + "L" + lvl, ansredNum);
+									}
 									svAns[numKlm] = sb.ToString();
 									PlayerPrefs.SetString("xRdAns" + fsl + "L" + lvl + numKlm, svAns[numKlm]);
 								}
@@ -1090,6 +1095,8 @@ public class GameManagerScript : MonoBehaviour
 		{
 			Image img = EndAd.transform.GetChild(0).GetComponent<Image>();
 			img.sprite = Resources.Load<Sprite>("winnew" + rnd);
+			EndAd.transform.GetChild(0).gameObject.SetActive(true);
+			EndAd.transform.GetChild(0).GetComponent<Button>().onClick.RemoveAllListeners();
 			EndAd.transform.GetChild(0).GetComponent<Button>().onClick.AddListener(() => { EndAd.transform.GetChild(0).GetComponent<NativeShareScript>().OpenBrowser(url[rnd]); });
 		}
 		else
@@ -1799,7 +1806,7 @@ public class GameManagerScript : MonoBehaviour
 			else
 			{
 				Destroy(FkbtnHolder);
-				Destroy(beforBtLvLine);
+				Destroy(beforBtLvLine.gameObject);
 				holdrMve = false;
 				holdrMvePerm = false;
 				state = 0;

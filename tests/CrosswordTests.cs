@@ -21,6 +21,16 @@ public class CrosswordTests
 	}
 
 	[Fact]
+	public void aCrossingThatFillsAWordsLastLetterCountsThatWord()
+	{
+		Play.startAt(1, 1);
+		Play.run("level 1", "drag گبر", "hint", "drag رگ", "wait 3");
+		Assert.Equal("برگ", Play.cells(0));
+		Assert.Equal(2, PlayerPrefs.GetInt("yWhlv"));
+		Assert.True(Play.shown("WinPanel"));
+	}
+
+	[Fact]
 	public void everyCrosswordLevelGetsAGridThatKeepsTheRules()
 	{
 		Play.everyLevel((level, gm) =>

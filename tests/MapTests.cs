@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -39,5 +41,25 @@ public class MapTests
 		Assert.Equal(4, PlayerPrefs.GetInt("yWhlv"));
 		Assert.Equal(2, PlayerPrefs.GetInt("qWhfs"));
 		Assert.Equal("Untagged", Play.levelButton(4).tag);
+	}
+
+	[Fact]
+	public void aPromoTapAfterManyWinsOpensOnePage()
+	{
+		Play.startAt(1);
+		int promos = 0;
+		for (int win = 0; win < 40 && promos < 2; win++)
+		{
+			Play.run("prev", "level 4", "drag کاخ", "drag خاک", "wait 3");
+			if (Play.shown("Promo")) promos++;
+			if (promos < 2) Play.run("continue");
+		}
+		Assert.Equal(2, promos);
+		TextWriter console = Console.Out;
+		StringWriter opened = new StringWriter();
+		Console.SetOut(opened);
+		try { Play.run("promo"); }
+		finally { Console.SetOut(console); }
+		Assert.Single(Regex.Matches(opened.ToString(), "browser"));
 	}
 }
