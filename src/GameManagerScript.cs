@@ -21,8 +21,8 @@ public class GameManagerScript : MonoBehaviour
 
 	private bool isInMap;
 
-	private int xRvC = 110;
-	private int xRvCFk;
+	private int coins = 110;
+	private int shownCoins;
 
 	public Button Lvbtn;
 	public GameObject LvbtnObj;
@@ -144,12 +144,12 @@ public class GameManagerScript : MonoBehaviour
 		//load
 		load0();
 		PlaySoundVolume(allaudio[14], .4f);
-		// The shown coin count is always xRvC - 10. This offset appears in every display and in
+		// The shown coin count is always coins - 10. This offset appears in every display and in
 		// the "lxRvClFk" key.
-		GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
-		// A stored total of 90000 or more is written back as 10, which shows as 0 coins. xRvC
+		GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (coins - 10));
+		// A stored total of 90000 or more is written back as 10, which shows as 0 coins. The field
 		// itself is not touched here, so the change shows from the next load.
-		if (xRvC >= 90000)
+		if (coins >= 90000)
 		{
 			PlayerPrefs.SetString("lxRvCl", encoood(10.ToString()));
 			PlayerPrefs.SetInt("lxRvClFk", 0);
@@ -948,9 +948,9 @@ public class GameManagerScript : MonoBehaviour
 		PlayerPrefs.SetInt("GloMkh", mkh);
 		PlayerPrefs.SetInt("UlyMkLim", mkhLim);
 		Mkh.text = Fa.faConvert(mkh + "/" + mkhLim);
-		xRvC += 25;
-		PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
-		PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
+		coins += 25;
+		PlayerPrefs.SetString("lxRvCl", encoood(coins + ""));
+		PlayerPrefs.SetInt("lxRvClFk", (coins - 10));
 		// The bar is 1.1 units wide when full. For example, 3 of 5 cards gives a width of 3 × 0.22
 		// = 0.66.
 		GameObject.Find("CrtBar").GetComponent<SpriteRenderer>().size = new Vector2((mkh) * (1.1f / mkhLim), 0.23f);
@@ -1031,7 +1031,7 @@ public class GameManagerScript : MonoBehaviour
 		obj.GetComponent<ParticleSystem>().Play();
 		if (updateTxt == true)
 		{
-			GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
+			GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (coins - 10));
 		}
 	}
 
@@ -1044,7 +1044,7 @@ public class GameManagerScript : MonoBehaviour
 			// an earlier level gives neither.
 			if (lvl == lastlvl && fsl == lastfsl)
 			{
-				xRvC += 6;
+				coins += 6;
 				if (lvl < numLvs - 1)
 				{
 					lastlvl += 1;
@@ -1063,8 +1063,8 @@ public class GameManagerScript : MonoBehaviour
 					PlayerPrefs.SetInt("yWhbefl", beforlv);
 				}
 				PlayerPrefs.SetInt("yWhlv", lastlvl);
-				PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
-				PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
+				PlayerPrefs.SetString("lxRvCl", encoood(coins + ""));
+				PlayerPrefs.SetInt("lxRvClFk", (coins - 10));
 			}
 			// Saved cell progress is cleared, so a replay of this level starts empty.
 			deletKey();
@@ -1132,10 +1132,10 @@ public class GameManagerScript : MonoBehaviour
 				GameObject.Find("Canvas").GetComponent<CanvasGroup>().interactable = true;
 				hlpNm++;
 				PlayerPrefs.SetInt("GYOhpNm", hlpNm);
-				xRvC += 45;
-				PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
-				PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
-				GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
+				coins += 45;
+				PlayerPrefs.SetString("lxRvCl", encoood(coins + ""));
+				PlayerPrefs.SetInt("lxRvClFk", (coins - 10));
+				GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (coins - 10));
 			}
 		}
 	}
@@ -1143,7 +1143,7 @@ public class GameManagerScript : MonoBehaviour
 	{
 		// The hint needs 55 and takes 45, so the stored total never drops below 10 and the display
 		// never drops below 0. For example, 55 (shown as 45) becomes 10 (shown as 0).
-		if (xRvC >= 55)
+		if (coins >= 55)
 		{
 			for (int i = 0; i < answer.Length; i++)
 			{
@@ -1186,10 +1186,10 @@ public class GameManagerScript : MonoBehaviour
 							getWrdAns()[check3].gameObject.GetComponent<Animator>().SetBool("RunAns", true);
 							getWrdAns()[check3].GetComponent<SpriteRenderer>().color = turWrd;
 							//check yarii--------------------------------------------
-							xRvC -= 45;
-							PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
-							PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
-							GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
+							coins -= 45;
+							PlayerPrefs.SetString("lxRvCl", encoood(coins + ""));
+							PlayerPrefs.SetInt("lxRvClFk", (coins - 10));
+							GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (coins - 10));
 							PlaySound(allaudio[4]);
 							BrdGrp.transform.GetChild(1).gameObject.SetActive(true);
 							GameObject.Find("Effect").GetComponent<ParticleSystem>().transform.position = getWrdAns()[check3].transform.position;
@@ -1210,7 +1210,7 @@ public class GameManagerScript : MonoBehaviour
 	}
 	public void hlpOneCrss()
 	{
-		if (xRvC >= 55)
+		if (coins >= 55)
 		{
 			for (int i = 0; i < answer.Length; i++)
 			{
@@ -1256,10 +1256,10 @@ public class GameManagerScript : MonoBehaviour
 								getWrdAns()[check3].gameObject.GetComponent<Animator>().SetBool("RunAns", true);
 								getWrdAns()[check3].GetComponent<SpriteRenderer>().color = turWrd;
 								//check yarii--------------------------------------------
-								xRvC -= 45;
-								PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
-								PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
-								GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
+								coins -= 45;
+								PlayerPrefs.SetString("lxRvCl", encoood(coins + ""));
+								PlayerPrefs.SetInt("lxRvClFk", (coins - 10));
+								GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (coins - 10));
 								PlaySound(allaudio[4]);
 								return;
 							}
@@ -1282,10 +1282,10 @@ public class GameManagerScript : MonoBehaviour
                                     getWrdAns()[check3].gameObject.GetComponent<Animator>().SetBool("RunAns", true);
                                     getWrdAns()[check3].GetComponent<SpriteRenderer>().color = turWrd;
                                     //check yarii--------------------------------------------
-                                    xRvC -= 45;
-                                    PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
-                                    PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
-                                    GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
+                                    coins -= 45;
+                                    PlayerPrefs.SetString("lxRvCl", encoood(coins + ""));
+                                    PlayerPrefs.SetInt("lxRvClFk", (coins - 10));
+                                    GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (coins - 10));
                                     PlaySound(allaudio[4]);
                                     return;
                                 }
@@ -1306,7 +1306,7 @@ public class GameManagerScript : MonoBehaviour
 	public void hlpAll()
 	{
 		// This costs 50 coins per call and reveals one whole unsolved word.
-		if (xRvC >= 50)
+		if (coins >= 50)
 		{
 
 			for (int i = 0; i < answer.Length; i++)
@@ -1315,10 +1315,10 @@ public class GameManagerScript : MonoBehaviour
 				{
 					svAns[i] = answer[i];
 					PlayerPrefs.SetString("xRdAns" + fsl + "L" + lvl + i, svAns[i]);
-					xRvC -= 50;
-					PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
-					PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
-					GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
+					coins -= 50;
+					PlayerPrefs.SetString("lxRvCl", encoood(coins + ""));
+					PlayerPrefs.SetInt("lxRvClFk", (coins - 10));
+					GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (coins - 10));
 					PlaySound(allaudio[0]);
 					int check = 0;
 					for (int check2 = 0; check2 < i + 1; check2++)
@@ -1883,8 +1883,8 @@ public class GameManagerScript : MonoBehaviour
 	{
 		// The coin total is stored as Base64 text of the number. decoood throws on text that is
 		// not valid Base64, and int.Parse throws on text that is not a number.
-		xRvC = int.Parse(decoood(PlayerPrefs.GetString("lxRvCl", "MTAw")));
-		xRvCFk = PlayerPrefs.GetInt("lxRvClFk", xRvC - 10);
+		coins = int.Parse(decoood(PlayerPrefs.GetString("lxRvCl", "MTAw")));
+		shownCoins = PlayerPrefs.GetInt("lxRvClFk", coins - 10);
 		//sound
 		sound = PlayerPrefs.GetInt("sound");
 	}
@@ -1929,11 +1929,11 @@ public class GameManagerScript : MonoBehaviour
 		hlpNm = PlayerPrefs.GetInt("GYOhpNm");
 	}
 
-	public void SaveCc(int AdxRvC, string itemName)
+	public void SaveCc(int addCoins, string itemName)
 	{
-		xRvC = xRvC + AdxRvC;
-		PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
-		PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
+		coins = coins + addCoins;
+		PlayerPrefs.SetString("lxRvCl", encoood(coins + ""));
+		PlayerPrefs.SetInt("lxRvClFk", (coins - 10));
 
 		// This counts purchases per item name. The display is refreshed separately by UpdateCc.
 		int num = PlayerPrefs.GetInt(itemName, 0);
@@ -1942,7 +1942,7 @@ public class GameManagerScript : MonoBehaviour
 
 	public void UpdateCc()
 	{
-		GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
+		GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (coins - 10));
 	}
 
 	//shareScreen & share text/webpage -----------------------------SharingWorks
@@ -2006,16 +2006,16 @@ public class GameManagerScript : MonoBehaviour
 				if (placeVd == 0)
 				{
 					showDialog(" +17 سکه اضافه شد\nدر صورتی که به سکه بیشتری\nاحتیاج دارید وارد فروشگاه شوید", true);
-					xRvC += 17;
+					coins += 17;
 				}
 				else
 				{
 					showDialog(" +20 سکه اضافه شد\nدر صورتی که به سکه بیشتری\nاحتیاج دارید وارد فروشگاه شوید", true);
-					xRvC += 20;
+					coins += 20;
 				}
-				PlayerPrefs.SetString("lxRvCl", encoood(xRvC + ""));
-				PlayerPrefs.SetInt("lxRvClFk", (xRvC - 10));
-				GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (xRvC - 10));
+				PlayerPrefs.SetString("lxRvCl", encoood(coins + ""));
+				PlayerPrefs.SetInt("lxRvClFk", (coins - 10));
+				GameObject.Find("datC").GetComponent<Text>().text = Fa.faConvert("" + (coins - 10));
 			}
 		});
 		if (placeVd == 0)
